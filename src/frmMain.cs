@@ -143,6 +143,24 @@ namespace FreeMmr
 			MsgPercentage = 0;
 		}
 
+		private void GetMemoryUsage()
+		{
+			double Percentage = My.MyProject.Computer.Info.TotalPhysicalMemory - My.MyProject.Computer.Info.AvailablePhysicalMemory;
+			TotalUsage = (int)System.Math.Round((Percentage / My.MyProject.Computer.Info.TotalPhysicalMemory * 100));
+			BefrMemUsage = Conversions.ToString(TotalUsage);
+			MemoryPb.Value = TotalUsage;
+			lblPercent.Text = BefrMemUsage + " %";
+			if (TotalUsage < 50) {
+				Tray.Icon = BlueTray;
+			} else if (TotalUsage < 80) {
+				Tray.Icon = YellowTray;
+			} else {
+				Tray.Icon = RedTray;
+			}
+			if (!this.Visible)
+				Tray.Text = "Total Memory Usage : " + lblPercent.Text;
+		}
+
 		public string SizeCapacity(long size)
 		{
 			string SizeCapacity;
