@@ -78,21 +78,20 @@ namespace FreeMmr
 		{
 			Process[] ProcessAll = Process.GetProcesses();
 			
-			try {
-				int i = 1;
-				int loopTo = ProcessAll.Length - 1;
-				for (i = 1; i <= loopTo; i++) {
+			int i = 0;
+			int loopTo = ProcessAll.Length - 1;
+			for (i = 0; i <= loopTo; i++) {
+				try {
 					System.GC.Collect();
 					System.GC.WaitForPendingFinalizers();
 					// Removes as many pages as possible from each process's working set. Reading
-					// Handle throws for processes this account cannot open, and because the catch
-					// sits outside the loop, the first such failure ends the whole pass.
+					// Handle throws for processes this account cannot open; such a process is
+					// skipped and the pass goes on with the next.
 					EmptyWorkingSet((long)ProcessAll[i].Handle);
 					SetProcessWorkingSetSize(ProcessAll[i].Handle, -1, -1);
 					SetSystemFileCacheSize(-1L, -1L, 0);
+				} catch (System.Exception) {
 				}
-				
-			} catch (System.Exception) {
 			}
 			
 			ProcessAll = null;

@@ -14,6 +14,9 @@ namespace FreeMmr.Tests
 {
 	public class FrmMainTests
 	{
+		// The key path as the program spells it.
+		private const string IntervalKey = "HKEY_CURRENT_USER\\Software\\\\PiPS\\\\FreeMmr";
+
 		/// <summary>Shows the main window as the program does, runs test on it, then closes it.</summary>
 		private static void WithForm(Action<frmMain> test)
 		{
@@ -37,6 +40,15 @@ namespace FreeMmr.Tests
 		private static double[] Sizes(frmMain form)
 		{
 			return form.lvProcess.Items.Cast<ListViewItem>().Select(i => double.Parse(i.SubItems[1].Text.Replace(" MB", ""))).ToArray();
+		}
+
+		private static void Restore(string key, string name, object value)
+		{
+			if (value != null) {
+				Registry.SetValue(key, name, value);
+			} else if (Registry.GetValue(key, name, null) != null) {
+				Registry.CurrentUser.OpenSubKey(key.Substring("HKEY_CURRENT_USER\\".Length).Replace("\\\\", "\\"), true).DeleteValue(name);
+			}
 		}
 
 		[Fact]
@@ -79,6 +91,67 @@ namespace FreeMmr.Tests
 				typeof(NotifyIcon).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.Tray, new object[] { EventArgs.Empty });
 				Assert.True(form.Visible);
 				Assert.False(form.Tray.Visible);
+			});
+		}
+
+		[Fact]
+		public void OptimizeShowsTheGainAndRefreshes()
+		{
+			WithForm(form => {
+				int before = int.Parse(form.BefrMemUsage);
+				form.lvProcess.Items.Clear();
+				string message = Ui.Answer(form.btReduce.PerformClick);
+				Assert.Equal((before - int.Parse(form.BefrMemUsage)) + "% Optimized.", message);
+				Assert.NotEmpty(form.lvProcess.Items);
+				Assert.Equal(form.BefrMemUsage + " %", form.lblPercent.Text);
+			});
+		}
+
+		[Fact]
+		public void SelfTrimReachesTheWindowsCall()
+		{
+			WithForm(form => {
+				Assert.True(form.tmrMeReduce.Enabled);
+				MethodInfo trim = typeof(frmMain).GetMethod("SetProcessWorkingSetSize", BindingFlags.NonPublic | BindingFlags.Static);
+				Assert.True((bool)trim.Invoke(null, new object[] { Process.GetCurrentProcess().Handle, -1, -1 }));
+			});
+		}
+
+		[Fact]
+		public void AutoOptimizationSetSavesTheIntervalAndStopEndsIt()
+		{
+			object saved = Registry.GetValue(IntervalKey, "Interval", null);
+			try {
+				WithForm(form => {
+					form.txtInterval.Text = "5";
+					form.btOK.PerformClick();
+					Assert.Equal(300000, form.tmrAutoReduce.Interval);
+					Assert.True(form.tmrAutoReduce.Enabled);
+					Assert.False(form.txtInterval.Enabled);
+					Assert.Equal("Stop", form.btOK.Text);
+					form.btOK.PerformClick();
+					Assert.False(form.tmrAutoReduce.Enabled);
+					Assert.True(form.txtInterval.Enabled);
+					Assert.Equal("Set", form.btOK.Text);
+				});
+				WithForm(form => Assert.Equal("5", form.txtInterval.Text));
+			} finally {
+				Restore(IntervalKey, "Interval", saved);
+			}
+		}
+
+		[Fact]
+		public void AutoOptimizationRefusesBadIntervals()
+		{
+			WithForm(form => {
+				form.txtInterval.Text = "";
+				Assert.Equal("Enter the optimization interval.", Ui.Answer(form.btOK.PerformClick));
+				form.txtInterval.Text = "35792";
+				Assert.Equal("Optimization interval is too large.", Ui.Answer(form.btOK.PerformClick));
+				Assert.Equal("Please enter numbers only.", Ui.Answer(() => form.txtInterval.Text = "abc"));
+				Assert.Equal("", form.txtInterval.Text);
+				Assert.False(form.tmrAutoReduce.Enabled);
+				Assert.Equal("Set", form.btOK.Text);
 			});
 		}
 
