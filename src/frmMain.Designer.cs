@@ -347,6 +347,7 @@ namespace FreeMmr
 				this.chdName,
 				this.chdUsage
 			});
+			this.lvProcess.ContextMenuStrip = this.cmsMenu;
 			this.lvProcess.Location = new System.Drawing.Point(-1, 30);
 			this.lvProcess.MultiSelect = false;
 			this.lvProcess.Name = "lvProcess";

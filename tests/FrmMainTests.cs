@@ -51,6 +51,20 @@ namespace FreeMmr.Tests
 			}
 		}
 
+		/// <summary>Starts a process that sleeps under a name of its own.</summary>
+		private static Process StartSleeper(string name)
+		{
+			string path = Path.Combine(Path.GetTempPath(), name);
+			if (!File.Exists(path))
+				File.Copy("/bin/sleep", path);
+			return Process.Start(path, "60");
+		}
+
+		private static string[] Names(frmMain form)
+		{
+			return form.lvProcess.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+		}
+
 		[Fact]
 		public void StartListsProcessesByMemoryAndShowsTheLoad()
 		{
@@ -155,5 +169,35 @@ namespace FreeMmr.Tests
 			});
 		}
 
+		[Fact]
+		public void KillEndsTheSelectedProcess()
+		{
+			Process child = StartSleeper("fmmrkill");
+			WithForm(form => {
+				form.lvProcess.Items.Cast<ListViewItem>().Single(i => i.Text == "fmmrkill").Selected = true;
+				Assert.Null(Ui.Answer(form.lvProcess.ContextMenuStrip.Items["tsmKill"].PerformClick));
+				Assert.True(child.WaitForExit(5000));
+				Assert.DoesNotContain("fmmrkill", Names(form));
+			});
+		}
+
+		[Fact]
+		public void KillRefusesSharedNamesAndNoSelection()
+		{
+			Process first = StartSleeper("fmmrtwin");
+			Process second = StartSleeper("fmmrtwin");
+			try {
+				WithForm(form => {
+					Assert.Null(Ui.Answer(form.lvProcess.ContextMenuStrip.Items["tsmKill"].PerformClick));
+					form.lvProcess.Items.Cast<ListViewItem>().First(i => i.Text == "fmmrtwin").Selected = true;
+					Assert.Equal("fmmrtwinThe process does not exist.", Ui.Answer(form.lvProcess.ContextMenuStrip.Items["tsmKill"].PerformClick));
+					Assert.False(first.HasExited);
+					Assert.False(second.HasExited);
+				});
+			} finally {
+				first.Kill();
+				second.Kill();
+			}
+		}
 	}
 }
