@@ -163,9 +163,11 @@ namespace FreeMmr
 		public string SizeCapacity(long size)
 		{
 			string SizeCapacity;
-			// Pads short results to two decimals, e.g. 1572864 bytes rounds to "1.5", whose length
-			// of 3 gives "1.50 MB".
-			if (System.Math.Round(size / 1048576d, 2).ToString().Length <= 3) {
+			// Gives whole numbers two decimals, e.g. 2097152 bytes gives "2.00 MB", and pads other
+			// short results to two decimals, e.g. 1572864 bytes rounds to "1.5", which gives "1.50 MB".
+			if (System.Math.Round(size / 1048576d, 2) % 1 == 0) {
+				SizeCapacity = System.Math.Round(size / 1048576d, 2).ToString("0.00") + " MB";
+			} else if (System.Math.Round(size / 1048576d, 2).ToString().Length <= 3) {
 				SizeCapacity = Conversions.ToString(System.Math.Round(size / 1048576d, 2)) + "0 MB";
 			} else {
 				SizeCapacity = Conversions.ToString(System.Math.Round(size / 1048576d, 2)) + " MB";

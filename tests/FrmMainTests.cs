@@ -93,6 +93,19 @@ namespace FreeMmr.Tests
 		}
 
 		[Fact]
+		public void SizeCapacityGivesTwoDecimals()
+		{
+			Ui.Run(() => {
+				using (frmMain form = new frmMain()) {
+					Assert.Equal("2.00 MB", form.SizeCapacity(2097152));
+					Assert.Equal("100.00 MB", form.SizeCapacity(104857600));
+					Assert.Equal("0.00 MB", form.SizeCapacity(0));
+					Assert.Equal("1.50 MB", form.SizeCapacity(1572864));
+				}
+			});
+		}
+
+		[Fact]
 		public void TrayHidesTheWindowAndItsClickBringsItBack()
 		{
 			WithForm(form => {
