@@ -230,7 +230,7 @@ namespace FreeMmr
 				Interaction.MsgBox("Has been Turned on.", MsgBoxStyle.Information, "안내");
 				btStartup.Text = "Turn off auto-run at startup";
 			} else {
-				Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\\\Microsoft\\\\Windows\\\\CurrentVersion\\\\Run", true);
+				Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true);
 
 				rk.DeleteValue("FreeMmr", true);
 				Interaction.MsgBox("Has been turned off.", MsgBoxStyle.Information, "안내");

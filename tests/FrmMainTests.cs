@@ -14,8 +14,9 @@ namespace FreeMmr.Tests
 {
 	public class FrmMainTests
 	{
-		// The key path as the program spells it.
+		// The key paths as the program spells them.
 		private const string IntervalKey = "HKEY_CURRENT_USER\\Software\\\\PiPS\\\\FreeMmr";
+		private const string RunKey = "HKEY_CURRENT_USER\\Software\\\\Microsoft\\\\Windows\\\\CurrentVersion\\\\Run";
 
 		/// <summary>Shows the main window as the program does, runs test on it, then closes it.</summary>
 		private static void WithForm(Action<frmMain> test)
@@ -180,6 +181,51 @@ namespace FreeMmr.Tests
 				Assert.False(form.tmrAutoReduce.Enabled);
 				Assert.Equal("Set", form.btOK.Text);
 			});
+		}
+
+		[Fact]
+		public void AutoRunTurnsOnAndOffInOneRun()
+		{
+			object saved = Registry.GetValue(RunKey, "FreeMmr", null);
+			try {
+				Restore(RunKey, "FreeMmr", null);
+				WithForm(form => {
+					Assert.Equal("Has been Turned on.", Ui.Answer(form.btStartup.PerformClick));
+					Assert.Equal(Application.ExecutablePath + " -tray", Registry.GetValue(RunKey, "FreeMmr", null));
+					Assert.Equal("Turn off auto-run at startup", form.btStartup.Text);
+					Assert.Equal("Has been turned off.", Ui.Answer(form.btStartup.PerformClick));
+					Assert.Null(Registry.GetValue(RunKey, "FreeMmr", null));
+					Assert.Equal("Turn on auto-run at startup", form.btStartup.Text);
+				});
+			} finally {
+				Restore(RunKey, "FreeMmr", saved);
+			}
+		}
+
+		[Fact]
+		public void TrayStartRunsAutoOptimizationWithTheSavedInterval()
+		{
+			// The program in its own process, with a home and so a registry of its own that nothing else writes.
+			string home = Path.Combine(Path.GetTempPath(), "fmmr-home-" + Guid.NewGuid());
+			ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FreeMmr.exe") + "\" -tray");
+			start.UseShellExecute = false;
+			start.EnvironmentVariables["HOME"] = home;
+			using (Process program = Process.Start(start)) {
+				try {
+					// Only AutoReduce's SaveInterval writes the Interval; LoadInterval's default is 1.
+					string saved = null;
+					for (int i = 0; i < 100 && saved == null; i++) {
+						Thread.Sleep(200);
+						saved = Directory.Exists(home) ? Directory.GetFiles(home, "values.xml", SearchOption.AllDirectories).Select(File.ReadAllText).FirstOrDefault(v => v.Contains("Interval")) : null;
+					}
+					Assert.NotNull(saved);
+					Assert.Contains(">1<", saved);
+					Assert.False(program.HasExited);
+				} finally {
+					program.Kill();
+					Directory.Delete(home, true);
+				}
+			}
 		}
 
 		[Fact]
