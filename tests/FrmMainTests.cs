@@ -61,11 +61,6 @@ namespace FreeMmr.Tests
 			return Process.Start(path, "60");
 		}
 
-		private static string[] Names(frmMain form)
-		{
-			return form.lvProcess.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
-		}
-
 		[Fact]
 		public void StartListsProcessesByMemoryAndShowsTheLoad()
 		{
@@ -236,7 +231,7 @@ namespace FreeMmr.Tests
 				form.lvProcess.Items.Cast<ListViewItem>().Single(i => i.Text == "fmmrkill").Selected = true;
 				Assert.Null(Ui.Answer(form.lvProcess.ContextMenuStrip.Items["tsmKill"].PerformClick));
 				Assert.True(child.WaitForExit(5000));
-				Assert.DoesNotContain("fmmrkill", Names(form));
+				Assert.DoesNotContain(form.lvProcess.Items.Cast<ListViewItem>(), i => i.Text == "fmmrkill");
 			});
 		}
 

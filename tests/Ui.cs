@@ -57,15 +57,5 @@ namespace FreeMmr.Tests
 			}
 			return text;
 		}
-
-		/// <summary>Lets the form's timers tick for a while.</summary>
-		public static void Wait(int milliseconds)
-		{
-			DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-			while (DateTime.Now < end) {
-				Application.DoEvents();
-				Thread.Sleep(20);
-			}
-		}
 	}
 }
