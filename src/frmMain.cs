@@ -266,7 +266,7 @@ namespace FreeMmr
 		public void AutoReduce()
 		{
 			if ((btOK.Text == "Set" ? 1 : 0) != 0) {
-				if (((txtInterval.Text == "" | txtInterval.Text == "0" ? 1 : 0)) != 0) {
+				if (((txtInterval.Text == "" || System.Math.Round(Conversions.ToDouble(txtInterval.Text) * 60000d) < 1 ? 1 : 0)) != 0) {
 					Interaction.MsgBox("Enter the optimization interval.", MsgBoxStyle.Critical, "Error");
 					txtInterval.Text = null;
 					txtInterval.Focus();
