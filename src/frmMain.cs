@@ -92,6 +92,7 @@ namespace FreeMmr
 					SetSystemFileCacheSize(-1L, -1L, 0);
 				} catch (System.Exception) {
 				}
+				ProcessAll[i].Dispose();
 			}
 			
 			ProcessAll = null;
