@@ -194,7 +194,7 @@ namespace FreeMmr
 		{
 			// Empty text is skipped, so clearing the box here does not raise the error a second
 			// time.
-			if (((txtInterval.Text == "" ? 0 : 1)) != 0) {
+			if (txtInterval.Text != "") {
 				if (!Information.IsNumeric(txtInterval.Text)) {
 					Interaction.MsgBox("Please enter numbers only.", MsgBoxStyle.Critical, "Error");
 					txtInterval.Text = null;
@@ -266,20 +266,20 @@ namespace FreeMmr
 
 		public void AutoReduce()
 		{
-			if ((btOK.Text == "Set" ? 1 : 0) != 0) {
-				if (((txtInterval.Text == "" || System.Math.Round(Conversions.ToDouble(txtInterval.Text) * 60000d) < 1 ? 1 : 0)) != 0) {
+			if (btOK.Text == "Set") {
+				if (txtInterval.Text == "" || System.Math.Round(Conversions.ToDouble(txtInterval.Text) * 60000d) < 1) {
 					Interaction.MsgBox("Enter the optimization interval.", MsgBoxStyle.Critical, "Error");
 					txtInterval.Text = null;
 					txtInterval.Focus();
 				} else {
 					// The timer takes milliseconds in an int. 35791 minutes is 2,147,460,000 ms
 					// and fits, while 35792 goes past int.MaxValue.
-					if ((Conversions.ToDouble(txtInterval.Text) > 86000 | Conversions.ToDouble(txtInterval.Text) * 60000d > int.MaxValue ? 1 : 0) != 0) {
+					if (Conversions.ToDouble(txtInterval.Text) > 86000 | Conversions.ToDouble(txtInterval.Text) * 60000d > int.MaxValue) {
 						Interaction.MsgBox("Optimization interval is too large.", MsgBoxStyle.Critical, "Error");
 						txtInterval.Text = null;
 						txtInterval.Focus();
 					} else {
-						if ((!(txtInterval.Text == "0") | !(txtInterval.Text == "") ? 1 : 0) != 0) {
+						if (txtInterval.Text != "0" | txtInterval.Text != "") {
 							// Minutes to milliseconds, e.g. "5" gives 300000.
 							tmrAutoReduce.Interval = ((int)System.Math.Round(Conversions.ToDouble(txtInterval.Text) * 60000d));
 							tmrAutoReduce.Enabled = true;
@@ -364,7 +364,7 @@ namespace FreeMmr
 		private void tmrTrayStart_Tick(object sender, System.EventArgs e)
 		{
 			FormLoad();
-			if ((TrayChk ? 1 : 0) != 0) {
+			if (TrayChk) {
 				AutoReduce();
 			}
 
