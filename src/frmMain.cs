@@ -78,9 +78,7 @@ namespace FreeMmr
 		{
 			Process[] ProcessAll = Process.GetProcesses();
 			
-			int i = 0;
-			int loopTo = ProcessAll.Length - 1;
-			for (i = 0; i <= loopTo; i++) {
+			for (int i = 0; i < ProcessAll.Length; i++) {
 				try {
 					System.GC.Collect();
 					System.GC.WaitForPendingFinalizers();
@@ -130,7 +128,7 @@ namespace FreeMmr
 			this.SetProcessWorkingSetSize();
 			double Percentage = My.MyProject.Computer.Info.TotalPhysicalMemory - My.MyProject.Computer.Info.AvailablePhysicalMemory;
 			// Current RAM load in whole percent, e.g. 8 GB total with 2 GB available gives 75.
-			Percentage = (int)System.Math.Round((Percentage / My.MyProject.Computer.Info.TotalPhysicalMemory * 100));
+			Percentage = System.Math.Round(Percentage / My.MyProject.Computer.Info.TotalPhysicalMemory * 100);
 			System.GC.Collect();
 			System.GC.WaitForPendingFinalizers();
 			// The reported gain is BefrMemUsage minus the current load, e.g. 80 before and 75 now
@@ -146,7 +144,7 @@ namespace FreeMmr
 		private void GetMemoryUsage()
 		{
 			double Percentage = My.MyProject.Computer.Info.TotalPhysicalMemory - My.MyProject.Computer.Info.AvailablePhysicalMemory;
-			TotalUsage = (int)System.Math.Round((Percentage / My.MyProject.Computer.Info.TotalPhysicalMemory * 100));
+			TotalUsage = (int)System.Math.Round(Percentage / My.MyProject.Computer.Info.TotalPhysicalMemory * 100);
 			BefrMemUsage = Conversions.ToString(TotalUsage);
 			MemoryPb.Value = TotalUsage;
 			lblPercent.Text = BefrMemUsage + " %";
@@ -335,11 +333,9 @@ namespace FreeMmr
 		{
 			LoadInterval();
 			string[] command = Environment.GetCommandLineArgs();
-			int i = 0;
-			for (i = 0; i <= command.Length - 1; i++) {
-				string tmpCom = command[i];
+			for (int i = 0; i < command.Length; i++) {
 				// Matches the argument written to the Run key, ignoring case.
-				if (tmpCom.ToLower() == "-tray") {
+				if (command[i].ToLower() == "-tray") {
 					DataView();
 					GetMemoryUsage();
 					StartupChk();
@@ -387,8 +383,7 @@ namespace FreeMmr
 		private void tmrMeReduce_Tick(object sender, System.EventArgs e)
 		{
 			try {
-				Process MyProcPro = Process.GetCurrentProcess();
-				SetProcessWorkingSetSize(MyProcPro.Handle, -1, -1);
+				SetProcessWorkingSetSize(Process.GetCurrentProcess().Handle, -1, -1);
 			} catch (System.Exception) {
 			}
 		}
