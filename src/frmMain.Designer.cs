@@ -154,11 +154,11 @@ namespace FreeMmr
 			}
 			set {
 				if (this._Tray != null) {
-					this._Tray.Click -= this.TrayRed_Click;
+					this._Tray.Click -= this.Tray_Click;
 				}
 				this._Tray = value;
 				if (this._Tray != null) {
-					this._Tray.Click += this.TrayRed_Click;
+					this._Tray.Click += this.Tray_Click;
 				}
 			}
 		}

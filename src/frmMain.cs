@@ -19,10 +19,10 @@ namespace FreeMmr
 		private int TotalUsage;
 
 		[DllImport("kernel32.dll", EntryPoint = "SetSystemFileCacheSize", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-		public static extern bool SetSystemFileCacheSize(long MinimumFileCacheSize, long MaximumFileCachrRSize, int Flags);
+		public static extern bool SetSystemFileCacheSize(long MinimumFileCacheSize, long MaximumFileCacheSize, int Flags);
 
 		[DllImport("kernel32.dll", EntryPoint = "GetSystemFileCacheSize", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-		public static extern bool GetSystemFileCacheSize(long MinimumFileCacheSize, long MaximumFileCachrRSize, int Flags);
+		public static extern bool GetSystemFileCacheSize(long MinimumFileCacheSize, long MaximumFileCacheSize, int Flags);
 
 		[DllImport("kernel32.dll", EntryPoint = "SetProcessWorkingSetSize", CharSet = CharSet.Auto, SetLastError = true)]
 		private static extern bool SetProcessWorkingSetSize(System.IntPtr procHandle, int min, int max);
@@ -36,7 +36,7 @@ namespace FreeMmr
 
 		public frmMain()
 		{
-			this.Load += this.Form1_Load;
+			this.Load += this.frmMain_Load;
 			TrayChk = false;
 			
 			InitializeComponent();
@@ -49,7 +49,7 @@ namespace FreeMmr
 			System.GC.Collect();
 		}
 
-		private void Form1_Load(object sender, System.EventArgs e)
+		private void frmMain_Load(object sender, System.EventArgs e)
 		{
 			// Only Tray stays in use. The blue and yellow icons are copied into fields before
 			// their NotifyIcons are disposed.
@@ -100,8 +100,8 @@ namespace FreeMmr
 		{
 			lvProcess.Items.Clear();
 			try {
-				Process[] TempProcessName = Process.GetProcesses();
-				foreach (Process perProcess in TempProcessName) {
+				Process[] ProcessAll = Process.GetProcesses();
+				foreach (Process perProcess in ProcessAll) {
 
 					string[] item = {
 					    perProcess.ProcessName,
@@ -207,7 +207,7 @@ namespace FreeMmr
 			Tray.Text = "Total Memory Usage : " + lblPercent.Text;
 		}
 
-		private void TrayRed_Click(object sender, System.EventArgs e)
+		private void Tray_Click(object sender, System.EventArgs e)
 		{
 			this.Visible = true;
 			Tray.Visible = false;
